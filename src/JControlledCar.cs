@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class JControlledCar : MonoBehaviour {
+	//The truck's controller, on the truck prefab. The other scripts read the truck's state
+	//from these statics.
+	public static int currentlevel;
+	public static int camview;
+	public static bool isskip;
+	public static Vector3 drivepos;
+	public static Quaternion driverrotation;
+	public static bool levelcomplete;
+	public static bool passcamera;
+	public static GUITexture HelpPop;
+	public static GUITexture instructions;
+	public static float timeseconds;
+}
