@@ -12,5 +12,11 @@ public class JControlledCar : MonoBehaviour {
 	public static bool passcamera;
 	public static GUITexture HelpPop;
 	public static GUITexture instructions;
-	public static float timeseconds;
+
+	void Awake () {
+		//A level starts not complete, with its help overlays
+		levelcomplete = false;
+		HelpPop = GameObject.Find("HelpPop").guiTexture;
+		instructions = GameObject.Find("instructions").guiTexture;
+	}
 }

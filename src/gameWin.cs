@@ -91,7 +91,7 @@ public class gameWin : MonoBehaviour {
 
 	void showRating()
 	{
-		_totalSecs = Mathf.Abs(JControlledCar.timeseconds) ;
+		_totalSecs = Mathf.Abs(newsmoothfollow.restSeconds) ;
 		
 
 		// Time bands: up to 100 s gives 3 stars and 500, over 100 to 180 gives 2 stars and 200,

@@ -7,7 +7,8 @@ public class levels : MonoBehaviour {
 	//Called while the game has started
 	// Use this for initialization
 	void Start () {
-		
+		//Read how many levels have been unlocked
+		levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 	}
 	
 	// Update is called once per frame

@@ -82,6 +82,7 @@ public class newsmoothfollow : MonoBehaviour
 		// gives "3".
 		string b = a.Substring(5);
 		string loadnumber = b.ToString();
+		JControlledCar.currentlevel = int.Parse(loadnumber);
 		//Driver Visualisation
 		drivertex = GameObject.Find("driver").guiTexture;
 		drivertex.pixelInset = new Rect(0f,0f, Screen.width, Screen.height);
@@ -163,11 +164,8 @@ public class newsmoothfollow : MonoBehaviour
 	void Update()
 	{
 		//On Starting the game , the controls are kept disabled until the truck
-		//has reached the platform
-		if (!showbtns)
-		{
-			multitouch.controls.SetActive(false);
-		}
+		//has reached the platform, and shown once control is handed over
+		multitouch.controls.SetActive(showbtns);
 		//Setting up the camera views 
 		camviewvalue = JControlledCar.camview;
 		driverposition = JControlledCar.drivepos;
