@@ -139,14 +139,14 @@ namespace UnityEngine
 			GameObject.scene.RemoveRange(count, GameObject.scene.Count - count);
 		}
 
+		// A scene asked for during a frame, or before it, is loaded when the frame ends.
 		public static void Step(int frames = 1)
 		{
 			for (int i = 0; i < frames; i++)
 			{
-				Load();
 				Frame();
+				Load();
 			}
-			Load();
 		}
 
 		static void Load()
