@@ -88,6 +88,14 @@ public static class Game
 		return truck;
 	}
 
+	// Whether the eye looks straight at the target, within about 8 degrees.
+	public static bool Faces(Transform eye, Transform target)
+	{
+		var look = eye.rotation * Vector3.forward;
+		var to = target.position - eye.position;
+		return (look.x * to.x + look.y * to.y + look.z * to.z) / Vector3.Distance(to, Vector3.zero) > 0.99f;
+	}
+
 	public static void Seconds(float seconds) => Host.Step((int)Math.Round(seconds / Time.deltaTime));
 
 	// Presses the mouse at a point in GUI coordinates (y down) and holds it there for a frame.

@@ -44,9 +44,7 @@ Console.WriteLine("timer: " + GUI.drawn.Find(d => d.text?.Contains(':') == true)
 JControlledCar.levelcomplete = true;
 Game.Seconds(6f);
 var plane = GameObject.Find("offflight").transform;
-var look = camera.rotation * Vector3.forward;
-var toPlane = plane.position - camera.position;
-Console.WriteLine($"truck loaded: camera at {camera.position} easing to Driverposition1 at {GameObject.Find("Driverposition1").transform.position}, looking at offflight: {(look.x * toPlane.x + look.y * toPlane.y + look.z * toPlane.z) / Vector3.Distance(toPlane, Vector3.zero) > 0.99f}");
+Console.WriteLine($"truck loaded: camera at {camera.position} easing to Driverposition1 at {GameObject.Find("Driverposition1").transform.position}, looking at offflight: {Game.Faces(camera, plane)}");
 Game.Seconds(3.9f);
 Console.WriteLine($"offflight before ten seconds: at {plane.position}");
 int frames = 0;

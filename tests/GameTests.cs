@@ -169,9 +169,7 @@ public class GameTests
 		JControlledCar.levelcomplete = true;
 		Game.Seconds(9);
 		Assert.True(Vector3.Distance(Find("Driverposition1").position, camera.position) < 1);
-		var look = camera.rotation * Vector3.forward;
-		var toPlane = Find("offflight").position - camera.position;
-		Assert.True((look.x * toPlane.x + look.y * toPlane.y + look.z * toPlane.z) / Vector3.Distance(toPlane, Vector3.zero) > 0.99f);
+		Assert.True(Game.Faces(camera, Find("offflight")));
 	}
 
 	[Fact]
