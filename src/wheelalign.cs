@@ -37,7 +37,7 @@ public WheelCollider corresponding;
 		if(col.gameObject) 
 			
 		{ 
-			col.transform.parent = transform;
+			transform.parent = col.transform;
 			
 		} 
 

@@ -255,9 +255,15 @@ public class GameTests
 		Assert.Equal(30f, wheel.eulerAngles.x, 2);
 		Assert.Equal(20f, wheel.eulerAngles.y, 2);
 
-		var crate = new GameObject("crate");
-		wheel.gameObject.SendMessage("OnCollisionEnter", new Collision(crate));
-		Assert.Same(wheel, crate.transform.parent);
+		// What the wheel touches stays where it is; the wheel rides on it and still follows its collider.
+		var ground = new GameObject("ground");
+		wheel.gameObject.SendMessage("OnCollisionEnter", new Collision(ground));
+		Game.Seconds(0.5f);
+		Assert.Null(ground.transform.parent);
+		Assert.Equal(Vector3.zero, ground.transform.position);
+		Assert.Equal(Vector3.zero, ground.transform.eulerAngles);
+		Assert.Same(ground.transform, wheel.parent);
+		Assert.Equal(5.4f, wheel.position.y, 4);
 	}
 
 	[Fact]
