@@ -13,16 +13,16 @@ public WheelCollider corresponding;
 	void Update () {
 		RaycastHit hit;
 		
-		Vector3 p_WhellCenter = corresponding.transform.TransformPoint(corresponding.center);
+		Vector3 wheelCenter = corresponding.transform.TransformPoint(corresponding.center);
 		// Casts down by suspension travel plus radius; on a hit the wheel model sits one radius
 		// above the ground, otherwise at full suspension extension.
-		if ( Physics.Raycast(p_WhellCenter, -corresponding.transform.up, out hit,corresponding.suspensionDistance + corresponding.radius ) )
+		if ( Physics.Raycast(wheelCenter, -corresponding.transform.up, out hit,corresponding.suspensionDistance + corresponding.radius ) )
 		{
 			transform.position = hit.point + (corresponding.transform.up * corresponding.radius);
 		}
 		else
 		{
-			transform.position = p_WhellCenter - (corresponding.transform.up * corresponding.suspensionDistance);
+			transform.position = wheelCenter - (corresponding.transform.up * corresponding.suspensionDistance);
 		}
 		
 		// rpm times 6 gives degrees per second, since 360 / 60 = 6; for example 100 rpm adds 600
