@@ -56,10 +56,9 @@ public class steering : MonoBehaviour
 			print ("value of angle"+angle);
 
 		} else if (Input.GetMouseButtonUp (0)) {
-			float a =0.1f;
 			// On release the angle is reset to a small constant rather than eased back, so the
 			// wheel snaps straight at once.
-			angle=a;
+			angle=0.1f;
 
 			rotating = false;
 			}
