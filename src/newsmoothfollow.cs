@@ -75,13 +75,11 @@ public class newsmoothfollow : MonoBehaviour
 
 		//call waiting process to reach the platform after couple of secs
 		//And check if the show button is activated to take the control of the truck
-		StartCoroutine(wait1(8f));
+		StartCoroutine(waitForPlatform(8f));
 		//Reading the level number from the scene name
-		string a = Application.loadedLevelName;
 		// The scene name must be at least 5 characters, or Substring throws. For "LEVEL3" this
 		// gives "3".
-		string b = a.Substring(5);
-		string loadnumber = b.ToString();
+		string loadnumber = Application.loadedLevelName.Substring(5);
 		JControlledCar.currentlevel = int.Parse(loadnumber);
 		//Driver Visualisation
 		drivertex = GameObject.Find("driver").guiTexture;
@@ -135,7 +133,7 @@ public class newsmoothfollow : MonoBehaviour
 		iTween.FadeTo(JControlledCar.instructions.gameObject,iTween.Hash("alpha",0,"time",1,"delay",5,"easetype","easeincubic"));
 
 	}
-	IEnumerator wait1(float sec)
+	IEnumerator waitForPlatform(float sec)
 	{
 		camviewvalue = 1;
 		yield return new WaitForSeconds(sec);
